@@ -688,7 +688,7 @@ public class InitXml : MonoBehaviour {
 	/// </summary>
 	public List<float> str_split_float(string split_str)
 	{
-		List<float> list_int = new List<float> ();
+		List<float> list_float = new List<float> ();
 		
 		//以'|'为分割符
 		if (split_str.IndexOf ("|") > 0) {
@@ -697,16 +697,16 @@ public class InitXml : MonoBehaviour {
 				string[] str=Regex.Split(split_str,"\\|",RegexOptions.IgnoreCase);
 				
 				foreach (string st in str) {
-					list_int.Add (float.Parse (st));
+					list_float.Add (float.Parse (st));
 				}
 			} else {
-				list_int.Add(float.Parse(split_str));
+				list_float.Add(float.Parse(split_str));
 			}
 			
 		}else {
-			list_int.Add(float.Parse(split_str));
+			list_float.Add(float.Parse(split_str));
 		}
-		return list_int;
+		return list_float;
 	}
 
 
